@@ -1,0 +1,4 @@
+public class ANIMATIONSTATES
+{
+	public enum Infantry { Idle, Walk, Run, Aim, Shoot, Death }
+}

@@ -1,0 +1,4 @@
+public class ANIMSTATES
+{
+	public enum Infantry { Idle, Walk, Run, Aim, Shoot, Death }
+}

@@ -1,0 +1,5 @@
+// the player's record as the server keeps it
+public class GangBO
+{
+	public int killPoints, experiencePoints;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class NewPlayerPosition : MonoBehaviour
+{
+	public static bool isBeginPressed;
+}

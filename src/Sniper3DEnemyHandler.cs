@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class Sniper3DEnemyHandler : MonoBehaviour
+{
+	// the kill points that win the level
+	public int totalEnemies;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class Sniper3DLevelWindow : MonoBehaviour
+{
+	public enum LevelType { Survival }
+}
