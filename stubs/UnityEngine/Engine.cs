@@ -152,7 +152,7 @@ namespace UnityEngine
                 if (ps.Length == 1)
                 {
                     Type type = ps[0].ParameterType;
-                    try { args = new[] { value == null ? ps[0].DefaultValue : type.IsEnum ? Enum.Parse(type, value.ToString(), true) : Convert.ChangeType(value, type, CultureInfo.InvariantCulture) }; }
+                    try { args = new[] { value == null ? ps[0].DefaultValue : type.IsInstanceOfType(value) ? value : Parse(value.ToString(), type) }; }
                     catch (Exception) { continue; }
                 }
                 IEnumerator routine = Invoke(m, method, args) as IEnumerator;
@@ -160,6 +160,15 @@ namespace UnityEngine
                 return true;
             }
             return false;
+        }
+
+        // a host's argument: a number, a word, an enum value, or an object of the scene by name
+        static object Parse(string value, Type type)
+        {
+            if (type.IsEnum) return Enum.Parse(type, value, true);
+            if (!typeof(Object).IsAssignableFrom(type)) return Convert.ChangeType(value, type, CultureInfo.InvariantCulture);
+            GameObject g = Find(value);
+            return type == typeof(GameObject) ? g : g.GetComponent(type) ?? throw new ArgumentException(value);
         }
 
         internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine)

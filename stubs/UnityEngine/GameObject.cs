@@ -49,6 +49,8 @@ namespace UnityEngine
         }
 
         public T GetComponent<T>() where T : Component { return components.OfType<T>().FirstOrDefault(); }
+        public T[] GetComponents<T>() where T : Component { return components.OfType<T>().ToArray(); }
+        public Component GetComponent(Type type) { return components.FirstOrDefault(type.IsInstanceOfType); }
 
         public T GetComponentInChildren<T>() where T : Component
         {
