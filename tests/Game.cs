@@ -1,4 +1,3 @@
-using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -19,7 +18,7 @@ static class Game
     public static void Play(params string[] commands)
     {
         foreach (string command in commands)
-            Assert.Empty(Program.Run(command).Where(line => line.StartsWith("error")));
+            Assert.DoesNotContain(Program.Run(command), line => line.StartsWith("error"));
     }
 
     public static string Text(string name) { return Find<TextMesh>(name).text; }

@@ -84,12 +84,13 @@ namespace UnityEngine
             if (nextLevel != null) { string level = nextLevel; nextLevel = null; Load(level); }
         }
 
+        // for the host: an object of the scene by name, or by a path that starts at an object's name
         public static GameObject Find(string nameOrPath)
         {
             string[] path = nameOrPath.Split(new[] { '/' }, 2);
-            GameObject found = Objects.Where(g => g.name == path[0] && (path.Length == 1 || !g.transform.parent)).OrderBy(g => !g.activeInHierarchy).FirstOrDefault();
-            Transform child = found && path.Length > 1 ? found.transform.FindChild(path[1]) : null;
-            return path.Length == 1 ? found : child ? child.gameObject : null;
+            Transform found = Objects.Where(g => g.name == path[0]).OrderBy(g => !g.activeInHierarchy)
+                .Select(g => path.Length == 1 ? g.transform : g.transform.FindChild(path[1])).FirstOrDefault(t => t);
+            return found ? found.gameObject : null;
         }
 
         public static string PathOf(Transform t) { return t.parent ? PathOf(t.parent) + "/" + t.name : t.name; }
