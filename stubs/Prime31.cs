@@ -61,6 +61,7 @@ namespace Prime31
             string error = !pays ? "User canceled (response: -1005:User cancelled)" : owned.Any(p => p.productId == sku) ? "Unable to buy item (response: 7:Item Already Owned)" : null;
             if (error != null)
             {
+                UnityEngine.Debug.Log("Google Play billing: " + error);
                 if (GoogleIABManager.purchaseFailedEvent != null) GoogleIABManager.purchaseFailedEvent(error, pays ? 7 : -1005);
                 return;
             }
