@@ -228,6 +228,9 @@ public static class Scenes
             clips.stop_clip_name = "Stop";
             clips.reload_clip_name = "Reload";
         }
+        GunAnimScript recoil = look.GunsSection[3].AddComponent<GunAnimScript>();
+        recoil.Gun1Parent = look.GunsSection[0];
+        recoil.Gun2Parent = look.GunsSection[1];
     }
 
     static GameObject Go(string name, Transform parent = null, Vector3 position = default(Vector3))

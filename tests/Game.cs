@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -19,6 +20,27 @@ static class Game
     {
         foreach (string command in commands)
             Assert.DoesNotContain(Program.Run(command), line => line.StartsWith("error"));
+    }
+
+    // a mission chosen in the menu and begun, by a player who has been through the tutorials unless it is a first play
+    public static void Mission(int number, bool firstPlay = false)
+    {
+        Sniper3DTutorialPreferenceManager.SetHasBeenThroughGamePlayTutorial(!firstPlay);
+        Sniper3DTutorialPreferenceManager.SetHasBeenThroughGamePlayTutorial2(!firstPlay);
+        Sniper3DTutorialPreferenceManager.SetHasBeenThroughGamePlayTutorial3(!firstPlay);
+        Sniper3DTutorialPreferenceManager.SetHasBeenThroughStickyBombTutorial(!firstPlay);
+        Play("send " + number + " OnSerialHuntPressed", "wait 1", "send Camera OnBeginPressed", "wait 9");
+    }
+
+    public static EnemyScript[] Enemies(bool civilians) { return Object.FindObjectsOfType<EnemyScript>().Where(e => e.isCivilian == civilians).ToArray(); }
+    public static Vector3 Head(Component target) { return target.transform.position + new Vector3(0, 1.7f, 0); }
+    public static Vector3 Body(Component target) { return target.transform.position + new Vector3(0, 0.75f, 0); }
+
+    // the camera turned on the target, Space pressed for a shot, and the gun's rate of fire waited out
+    public static void Shoot(Vector3 target)
+    {
+        Engine.Find("Camera").transform.LookAt(target);
+        Play("keydown space", "wait 0.1", "keyup space", "wait 0.5");
     }
 
     public static string Text(string name) { return Find<TextMesh>(name).text; }
