@@ -13,13 +13,17 @@ static class Game
         Engine.Reset();
         PlayerPrefs.DeleteAll();
         Constants.reset();
+        LMC.currentLevelData = null;
         Program.Start();
     }
 
     public static void Play(params string[] commands)
     {
         foreach (string command in commands)
-            Assert.DoesNotContain(Program.Run(command), line => line.StartsWith("error"));
+        {
+            string errors = string.Join("\n", Program.Run(command).Where(line => line.StartsWith("error")));
+            Assert.True(errors == "", errors);
+        }
     }
 
     // a mission chosen in the menu and begun, by a player who has been through the tutorials unless it is a first play

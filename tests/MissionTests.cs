@@ -102,7 +102,9 @@ public class MissionTests
         Game.Play("keydown space", "wait 0.1");
         Assert.True(Game.Find<Animator>("Gun1").GetBool("FireDown"));
         PlayerPrefs.SetInt("SelectedGun", 9);
-        Game.Play("keyup space", "load Level1", "send Camera OnBeginPressed", "wait 9", "keydown space", "wait 0.1");
+        Game.Play("keyup space", "load Level1", "send Camera OnBeginPressed", "wait 9");
+        Engine.Find("Camera").transform.LookAt(sky);
+        Game.Play("keydown space", "wait 0.1");
         Assert.Equal("Fire", Game.Find<Animation>("Gun9").playing);
         Game.Play("keyup space", "wait 0.1");
         Assert.Equal("Stop", Game.Find<Animation>("Gun9").playing);
