@@ -1,5 +1,6 @@
 // Stand-in for the game's server, which the game's ServerCallHandler calls: it keeps each player's record (XP, kill
-// points, coins, cash) and answers each request from its input with an HTTP-like status code.
+// points, coins, cash) and answers each request from its input with an HTTP-like status code. Only a test's own call
+// can make it unavailable.
 using System;
 using System.Collections.Generic;
 using System.Text.Json;

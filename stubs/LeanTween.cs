@@ -31,7 +31,7 @@ public class LTDescr
         if (!started) { started = true; from = get(); to = end(from); }
         passed += dt;
         float t = time > 0 ? Mathf.Clamp01(passed / time) : 1, e = Ease(t);
-        set(angles ? new Vector3(Angle(from.x, to.x, e), Angle(from.y, to.y, e), Angle(from.z, to.z, e)) : from + (to - from) * e);
+        set(angles ? new Vector3(Mathf.LerpAngle(from.x, to.x, e), Mathf.LerpAngle(from.y, to.y, e), Mathf.LerpAngle(from.z, to.z, e)) : from + (to - from) * e);
         return t >= 1;
     }
 
@@ -45,12 +45,6 @@ public class LTDescr
             case LeanTweenType.easeSpring: return (Mathf.Sin(t * Mathf.PI * (0.2f + 2.5f * t * t * t)) * (float)Math.Pow(1 - t, 2.2f) + t) * (1 + 1.2f * (1 - t));
             default: return t;
         }
-    }
-
-    static float Angle(float a, float b, float t)
-    {
-        float delta = Mathf.Repeat(b - a, 360);
-        return a + (delta > 180 ? delta - 360 : delta) * t;
     }
 }
 

@@ -1,6 +1,6 @@
-// Stand-in for Prime31's Google Play in-app billing plug-in (GoogleIAB, GoogleIABManager). Billing is supported; the
-// store knows the SKU details and pays for purchases only when a test's own call has said so: otherwise every purchase
-// fails as cancelled by the user.
+// Stand-in for Prime31's Google Play in-app billing plug-in (GoogleIAB, GoogleIABManager). Billing is supported. The
+// store knows no SKU details and pays for no purchase, each failing as cancelled by the user, unless a test's own call
+// has given it details or set it to pay; a paid purchase is owned until consumed.
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -62,12 +62,12 @@ public class ResultTests
         Game.New();
         PreferenceManager.setXP(5);
         Game.Play("load Menu");
-        Game.Mission(4);
-        Game.Play("send Hud lvlComplete", "wait 2.1", "send ResultPanel OnNext", "wait 0.1");
-        Assert.Equal("Menu", Application.loadedLevelName);
-        Game.Mission(3);
-        Game.Play("send Hud lvlComplete", "wait 2.1", "send ResultPanel OnNext", "wait 0.1");
-        Assert.Equal("Level3", Application.loadedLevelName);
+        foreach (int mission in new[] { 4, 3 })
+        {
+            Game.Mission(mission);
+            Game.Play("send Hud lvlComplete", "wait 2.1", "send ResultPanel OnNext", "wait 0.1");
+            Assert.Equal(mission == 4 ? "Menu" : "Level3", Application.loadedLevelName);
+        }
         Assert.Equal(4, Constants.Selected_Level);
     }
 
