@@ -34,6 +34,7 @@ public static class ServerCallHandler
 			{
 				Constants.CachedServerData_GangBO = new GangBO { killPoints = record.killPoints, experiencePoints = record.experiencePoints };
 				PreferenceManager.setXP(record.experiencePoints);
+				// the mission's earnings join the saved balances, which purchases and refills change too
 				ServerPreference.AddGold(gold);
 				ServerPreference.AddCash(cash);
 			}
