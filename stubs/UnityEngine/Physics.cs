@@ -40,7 +40,7 @@ namespace UnityEngine
             foreach (BoxCollider box in Engine.Find<BoxCollider>().Where(b => b.enabled))
             {
                 Quaternion inverse = Quaternion.Inverse(box.transform.rotation);
-                Vector3 s = box.transform.lossyScale, unscale = new Vector3(1 / s.x, 1 / s.y, 1 / s.z);
+                Vector3 unscale = Transform.Inverse(box.transform.lossyScale);
                 Vector3 o = Vector3.Scale(inverse * (origin - box.transform.position), unscale) - box.center;
                 Vector3 d = Vector3.Scale(inverse * direction, unscale);
                 float[] os = { o.x, o.y, o.z }, ds = { d.x, d.y, d.z }, half = { box.size.x / 2, box.size.y / 2, box.size.z / 2 };

@@ -65,7 +65,7 @@ namespace UnityEngine
 
         public void LookAt(Vector3 worldPosition) { rotation = Quaternion.LookRotation(worldPosition - position); }
 
-        static Vector3 Inverse(Vector3 s) { return new Vector3(1 / s.x, 1 / s.y, 1 / s.z); }
+        internal static Vector3 Inverse(Vector3 s) { return new Vector3(1 / s.x, 1 / s.y, 1 / s.z); }
 
         public override string ToString() { return "position " + position + ", rotation " + eulerAngles + ", scale " + localScale; }
     }
