@@ -34,6 +34,11 @@ public class HudTests
         Game.Play("send Hud OnMinesPressed");
         Assert.Equal(0.01f, Power(), 3);
         Assert.True(Game.Enemies(false)[0].health <= 0);
+        Game.New();
+        PlayerPrefs.SetInt("MinesLevel", 7);
+        Game.Mission(1);
+        Game.Play("send Hud OnMinesPressed");
+        Assert.Equal(0.34f, Power(), 3);
     }
 
     [Fact]
