@@ -73,6 +73,8 @@ public class MissionTests
         Game.Play("send Camera ToggleZoom");
         Assert.True(!Engine.Find("ZoomScope").activeSelf && Engine.Find("Aim").activeSelf);
         Assert.Equal(60, Game.Find<Camera>("Camera").fieldOfView);
+        Game.Play("send Camera ToggleZoom", "wait 0.2", "send Camera ToggleZoom", "wait 1");
+        Assert.True(!Engine.Find("ZoomScope").activeSelf && Engine.Find("Aim").activeSelf);
     }
 
     [Fact]

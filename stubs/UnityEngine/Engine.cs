@@ -180,9 +180,9 @@ namespace UnityEngine
             return c;
         }
 
-        internal static void StopCoroutines(MonoBehaviour owner)
+        internal static void StopCoroutines(MonoBehaviour owner, string method = null)
         {
-            foreach (Coroutine c in coroutines) if (ReferenceEquals(c.owner, owner)) c.done = true;
+            foreach (Coroutine c in coroutines) if (ReferenceEquals(c.owner, owner) && (method == null || c.method == method)) c.done = true;
         }
 
         static void Resume(bool endOfFrame)

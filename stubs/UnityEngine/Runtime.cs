@@ -85,6 +85,7 @@ namespace UnityEngine
     {
         internal MonoBehaviour owner;
         internal IEnumerator routine;
+        internal string method;
         internal int frame;
         internal float time;
         internal bool endOfFrame, done;
