@@ -43,6 +43,7 @@ public class PlayerScript : MonoBehaviour
 	{
 		isShieldOn = true;
 		shield.SetActive(true);
+		CancelInvoke("disableShield");
 		Invoke("disableShield", shieldTime);
 	}
 
