@@ -14,7 +14,8 @@ public class AirStrikeScript : MonoBehaviour
 	{
 		yield return new WaitForSeconds(delay);
 		foreach (EnemyScript enemy in FindObjectsOfType<EnemyScript>())
-			if (!enemy.isCivilian && enemy.setDamage(damage, transform.position, false))
+			// setDamage plays every death but the last soldier's, which falls here as no kill shot plays
+			if (!enemy.isCivilian && enemy.setDamage(damage, transform.position, false) && enemy.isSoldier && LMC.g_enemyUnitsRemaining == 0)
 				enemy.playDeathAnimation();
 		if (OnAirstrikeComplete != null) OnAirstrikeComplete();
 	}

@@ -10,7 +10,8 @@ public class PowerMineScript : MonoBehaviour
 	{
 		foreach (Transform point in minePoints)
 			foreach (EnemyScript enemy in FindObjectsOfType<EnemyScript>())
-				if (Vector3.Distance(enemy.transform.position, point.position) <= reach && enemy.setDamage(damage, point.position, false))
+				if (Vector3.Distance(enemy.transform.position, point.position) <= reach && enemy.setDamage(damage, point.position, false)
+					&& enemy.isSoldier && !enemy.isCivilian && LMC.g_enemyUnitsRemaining == 0)
 					enemy.playDeathAnimation();
 	}
 }
